@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class IntroMenu : MenuScreen
+{
+    /// <summary>
+    /// Plays the click, then returns to the previous menu over 0.5 seconds.
+    /// </summary>
+    public void ExitIntroMenu()
+    {
+        SoundManager.PlaySfx("ButtonPress");
+        GameManager.MenuSystem.GoBack(0.5f, null);
+    }
+}

@@ -1,0 +1,105 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Mission panel that completes once the saved "colected" count reaches colPowerUpm2, then hides
+/// after the claim.
+/// </summary>
+public class Quest2_2 : MonoBehaviour
+{
+    public Text statusText3;
+    public Image imgQuest3;
+
+    public AudioClip pressQuest3;
+    public Button compl3;
+    public float colPowerUpm2;
+    public int creditBonus3;
+
+    private Color32 color323 = new Color32(64, 6, 6, 124);
+
+    private Color32 color3233 = new Color32(64, 6, 6, 124);
+
+    private Color32 color3243 = new Color32(13, 64, 6, 124);
+
+    public GameObject mission2m2;
+
+    public PlayerControl pC;
+
+    public bool mis2m2 = false;
+
+    bool active23;
+
+    bool isWork23;
+    bool isWork223;
+
+    public int col;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Saved status text and claimed flag are shown before the first Update runs.
+        statusText3.text = PlayerPrefs.GetString("statusText3");
+        mis2m2 = PlayerPrefsX.GetBool("mis2m2");
+        // Inverts the Inspector's enabled state; Update inverts it again on completion.
+        compl3.enabled = !compl3.enabled;
+        isWork23 = true;
+    }
+    public void Record()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        col = PlayerPrefs.GetInt("colected");
+
+        if (isWork23 == true)
+        {
+            // The int count is compared as a float, so colPowerUpm2 7.2 needs 8 items.
+            if (col >= colPowerUpm2 && mis2m2 == false)
+            {
+                compl3.enabled = !compl3.enabled;
+                color3243 = new Color32(13, 64, 6, 124);
+                imgQuest3.color = color3243;
+                statusText3.text = "Mission Complated";
+                PlayerPrefs.SetString("statusText3", "Mission Complated");
+                doWork();
+            }
+
+            if (col < colPowerUpm2)
+            {
+                color323 = new Color32(64, 6, 6, 124);
+                imgQuest3.color = color323;
+                statusText3.text = "Mission not Complete";
+            }
+
+            if (col >= colPowerUpm2 && mis2m2 == true)
+            {
+                doWork();
+            }
+        }
+        // Checked every frame regardless of isWork23, so a claimed panel hides on the next frame.
+        if (mis2m2 == true)
+        {
+            mission2m2.SetActive(false);
+        }
+    }
+    public void doWork()
+    {
+
+        isWork23 = false;
+    }
+    public void OnClick()
+    {
+        // Relies on col from the last Update.
+        if (col >= colPowerUpm2)
+        {
+            GameManager.TotalCredits += creditBonus3;
+            SoundManager.PlaySfx("Mis_complate");
+            mis2m2 = true;
+            PlayerPrefsX.SetBool("mis2m2", mis2m2);
+            pC.colected = 0;
+            PlayerPrefs.SetInt("pC.colected", 0);
+        }
+
+    }
+}

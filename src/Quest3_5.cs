@@ -1,0 +1,140 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Mission that is done once the ship stored under "setShip3m5" is unlocked, meaning meteR is
+/// false.
+/// </summary>
+public class Quest3_5 : MonoBehaviour
+{
+    public Text statusText4;
+    public Image imgQuest4;
+
+    public AudioClip pressQuest4;
+    public Button compl4;
+
+    public bool meteR;
+
+    int setShip3m5;
+
+    public int creditBonus4;
+
+    private Color32 color32 = new Color32(64, 6, 6, 124);
+
+    private Color32 color323 = new Color32(64, 6, 6, 124);
+
+    private Color32 color324 = new Color32(13, 64, 6, 124);
+
+    public GameObject mission3m5;
+
+    public bool mis3m5 = false;
+
+
+
+    bool active44;
+
+    bool isWork4;
+    bool isWork44;
+    void Start()
+    {
+
+        statusText4.text = PlayerPrefs.GetString("statusText4");
+
+        mis3m5 = PlayerPrefsX.GetBool("mis3m5");
+
+
+        compl4.enabled = !compl4.enabled;
+        isWork4 = true;
+        meteR = true;
+
+        // A missing key reads as 0, so the mission starts not done. Values other than 0 or 1 keep
+        // meteR true.
+        setShip3m5 = PlayerPrefs.GetInt("setShip3m5");
+
+        if (setShip3m5 == 0)
+        {
+            meteR = true;
+        }
+        else if (setShip3m5 == 1)
+        {
+            meteR = false;
+        }
+
+
+    }
+    /// <summary>
+    /// Unlocks the ship and saves it, so later scenes start with the mission done.
+    /// </summary>
+    public void SkinOnPressed()
+    {
+        meteR = false;
+        setShip3m5 = 1;
+        PlayerPrefs.SetInt("setShip3m5", 1);
+    }
+
+    void Update()
+    {
+        if (isWork4 == true)
+        {
+
+            // Green state is applied once, because doWork stops further checks.
+            if (meteR == false && mis3m5 == false)
+            {
+                compl4.enabled = !compl4.enabled;
+
+                color324 = new Color32(13, 64, 6, 124);
+                imgQuest4.color = color324;
+
+                statusText4.text = "Mission Complated";
+
+                PlayerPrefs.SetString("statusText4", "Mission Complated");
+                doWork();
+            }
+
+            // Repainted every frame until the ship is unlocked.
+            if (meteR == true)
+            {
+                color32 = new Color32(64, 6, 6, 124);
+                imgQuest4.color = color32;
+                statusText4.text = "Mission not Complete";
+            }
+
+            if (meteR == false && mis3m5 == true)
+            {
+
+                doWork();
+            }
+
+        }
+        if (mis3m5 == true)
+        {
+
+            mission3m5.SetActive(false);
+        }
+    }
+
+    public void doWork()
+    {
+
+        isWork4 = false;
+    }
+    public void OnClick()
+    {
+
+        // Claiming only needs the unlock; nothing else is reset.
+        if (meteR == false)
+        {
+
+            GameManager.TotalCredits += creditBonus4;
+            SoundManager.PlaySfx("Mis_complate");
+
+            mis3m5 = true;
+            PlayerPrefsX.SetBool("mis3m5", mis3m5);
+
+
+        }
+
+    }
+
+
+}

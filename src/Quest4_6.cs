@@ -1,0 +1,146 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Mission panel driven by the shared "totalDistanseAllRace" value; the claim flag is stored under
+/// "mis4m6".
+/// </summary>
+public class Quest4_6 : MonoBehaviour
+{
+
+    public Text statusText5;
+    public Text schetmetrov;
+    public Image imgQuest5;
+    public AudioClip pressQuest5;
+    public Button compl5;
+
+    public float totDist;
+
+    public int creditBonus6;
+
+
+    Color32 color325;
+    Color32 color3235;
+    Color32 color3245;
+
+    public GameObject mission4m6;
+    public bool mis4m6;
+
+    bool active25;
+    bool isWork25;
+    bool isWork225;
+
+    public float distanse;
+  
+
+    private void Start()
+    {
+        statusText5.text = PlayerPrefs.GetString("statusText5");
+
+        mis4m6 = PlayerPrefsX.GetBool("mis4m6");
+
+        // Flips whatever enabled state the button has from the scene, so the panel's starting
+        // state sets it.
+        compl5.enabled = !compl5.enabled;
+
+        isWork25 = true;
+
+      
+
+    }
+
+    public void Record()
+    {
+      
+    }
+
+    private void Update()
+    {
+
+        // Re-read every frame, because races and other panels' claims change this shared value.
+        distanse = PlayerPrefs.GetFloat("totalDistanseAllRace");
+       
+        if (isWork25)
+        {
+            
+            if (distanse >= totDist && mis4m6 == false)
+            {
+               
+                // Flips the button state again; this runs at most once, because doWork below stops
+                // further checks.
+                compl5.enabled = !compl5.enabled;
+
+                color3245.a = 124;
+                color3245.r = 13;
+                color3245.b = 6;
+                color3245.g = 64;
+
+                imgQuest5.color = color3245;
+
+                statusText5.text = "Mission Complated";
+                PlayerPrefs.SetString("statusText5", statusText5.text);
+
+                schetmetrov.text = "Fly all " + totDist +"/"+ totDist + " meters";
+
+                doWork();
+            
+            }
+            if (distanse < totDist)
+            {
+                color325.a = 124;
+                color325.r = 64;
+                color325.b = 6;
+                color325.g = 6;
+                imgQuest5.color = color325;
+
+                statusText5.text = "Mission not Complete";
+
+                // Rounds up, e.g. 1234.2 flown of 5000 shows "Fly all 1235/5000 meters".
+                schetmetrov.text = "Fly all " + Mathf.CeilToInt(distanse) + "/" + totDist + " meters";
+
+            }
+
+            if (distanse >= totDist && mis4m6 == true)
+            {
+                doWork();
+            }
+
+
+        }
+
+        // Hiding runs even after doWork, so a claimed mission stays hidden on every load.
+        if (mis4m6)
+        {
+            mission4m6.SetActive(false);
+        }
+
+    }
+
+
+
+    public void doWork()
+    {
+
+        isWork25 = false;
+        
+
+    }
+    public void OnClick()
+    {
+      
+        if(distanse >= totDist)
+        {
+            GameManager.TotalCredits += creditBonus6;
+            SoundManager.PlaySfx("Mis_complate");
+            mis4m6 = true;
+            PlayerPrefsX.SetBool("mis4m6", mis4m6);
+            distanse = 0;
+            // Resets the shared total to 0, which every other mission panel reads as its progress.
+            PlayerPrefs.SetFloat("totalDistanseAllRace", distanse);
+
+        }
+        
+        
+
+    }
+}
