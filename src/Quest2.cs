@@ -101,7 +101,7 @@ public class Quest2 : MonoBehaviour
             mis2m1 = true;
             PlayerPrefsX.SetBool("mis2m1", mis2m1);
             pC.colected = 0;
-            PlayerPrefs.SetInt("pC.colected", 0);
+            PlayerPrefs.SetInt("colected", 0);
         }
 
     }

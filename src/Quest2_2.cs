@@ -98,7 +98,7 @@ public class Quest2_2 : MonoBehaviour
             mis2m2 = true;
             PlayerPrefsX.SetBool("mis2m2", mis2m2);
             pC.colected = 0;
-            PlayerPrefs.SetInt("pC.colected", 0);
+            PlayerPrefs.SetInt("colected", 0);
         }
 
     }

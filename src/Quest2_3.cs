@@ -98,7 +98,7 @@ public class Quest2_3 : MonoBehaviour
             mis2m3 = true;
             PlayerPrefsX.SetBool("mis2m3", mis2m3);
             pC.colected = 0;
-            PlayerPrefs.SetInt("pC.colected", 0);
+            PlayerPrefs.SetInt("colected", 0);
         }
 
     }

@@ -98,7 +98,7 @@ public class Quest2_4 : MonoBehaviour
             mis2m4 = true;
             PlayerPrefsX.SetBool("mis2m4", mis2m4);
             pC.colected = 0;
-            PlayerPrefs.SetInt("pC.colected", 0);
+            PlayerPrefs.SetInt("colected", 0);
         }
 
     }

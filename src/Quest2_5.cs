@@ -98,7 +98,7 @@ public class Quest2_5 : MonoBehaviour
             mis2m5 = true;
             PlayerPrefsX.SetBool("mis2m5", mis2m5);
             pC.colected = 0;
-            PlayerPrefs.SetInt("pC.colected", 0);
+            PlayerPrefs.SetInt("colected", 0);
         }
 
     }

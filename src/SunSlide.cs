@@ -32,11 +32,10 @@ public class SunSlide : MonoBehaviour
 
             if (t > 0)
             {
-                // Both sprites use sR[0], so from the first frame these lines override the ones
-                // above.
-                sR[0].sprite = sun[1];
+                // The second sprite fades in on sR[1] while sR[0] fades out, as in SkySlide.
+                sR[1].sprite = sun[1];
                 // Alpha runs from -1 to 1 over 5 s, so sun[1] shows only after about 2.5 s.
-                sR[0].material.color = new Color(1f, 1f, 1f, Mathf.Lerp(minimum, maximum, t2));
+                sR[1].material.color = new Color(1f, 1f, 1f, Mathf.Lerp(minimum, maximum, t2));
                 t2 += 0.2f * Time.deltaTime;
                 if (t2 > 1)
                 {

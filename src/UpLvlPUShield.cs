@@ -106,10 +106,10 @@ public class UpLvlPUShield : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-        // iswork stays true for the whole second the coroutine waits, so every frame in that
-        // window starts another NoCoinsCOR.
+        // iswork is cleared as the notice starts, so one click gives one notice.
         if (iswork)
         {
+            iswork = false;
             StartCoroutine(NoCoinsCOR());
         }
     }

@@ -105,9 +105,9 @@ public class UpLvlPUSlow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// iswork is only cleared after the coroutine's one-second wait, so each frame until then
-		// starts another copy.
+		// iswork is cleared as the notice starts, so one click gives one notice.
 		if (iswork) {
+			iswork = false;
 			StartCoroutine(NoCoinsCOR());
 		}
 	}
