@@ -16,22 +16,16 @@ namespace UnityEngine
         }
 
         private static Store store;
-        private static string loadedFrom;
-
-        private static string FilePath
-        {
-            get { return Path.Combine(Application.persistentDataPath, "playerprefs.json"); }
-        }
+        private static string filePath;
 
         private static Store Data
         {
             get
             {
-                string path = FilePath;
-                if (store == null || loadedFrom != path)
+                if (store == null)
                 {
-                    store = File.Exists(path) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(path)) : new Store();
-                    loadedFrom = path;
+                    filePath = Path.Combine(Application.persistentDataPath, "playerprefs.json");
+                    store = File.Exists(filePath) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(filePath)) : new Store();
                 }
                 return store;
             }
@@ -45,7 +39,7 @@ namespace UnityEngine
 
         private static void Save()
         {
-            File.WriteAllText(FilePath, JsonSerializer.Serialize(store));
+            File.WriteAllText(filePath, JsonSerializer.Serialize(store));
         }
 
         private static void Set<T>(Dictionary<string, T> values, string key, T value)
