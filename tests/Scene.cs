@@ -15,6 +15,7 @@ public abstract class Scene : IDisposable
     protected Scene()
     {
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dataPath);
+        Directory.CreateDirectory(dataPath);
         World.Clear();
     }
 
