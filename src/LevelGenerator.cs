@@ -58,7 +58,7 @@ public class LevelGenerator : MonoBehaviour
         }
         if (section.PowerupSpawner)
         {
-            section.PowerupSpawner.SpawnOnRow(blockPositions[(int)(Random.value * blockPositions.Length) % blockPositions.Length], nextRowZ);
+            section.PowerupSpawner.SpawnOnRow(blockPositions[(int)(Random.value * blockPositions.Length)], nextRowZ);
         }
         nextRowZ += rowLength;
     }
