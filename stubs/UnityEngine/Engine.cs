@@ -274,13 +274,12 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1f;
         public Vector3 velocity;
 
-        /// <summary>Applies the force over one 0.02 s physics step; the body moves on later frames.</summary>
+        /// <summary>Applies the force to a body of mass 1 over one 0.02 s physics step; the body moves on later frames.</summary>
         public void AddForce(Vector3 force)
         {
-            velocity += force * (0.02f / mass);
+            velocity += force * 0.02f;
         }
     }
 
@@ -304,7 +303,6 @@ namespace UnityEngine
     public class Collision
     {
         public GameObject gameObject;
-        public Collider collider;
         public ContactPoint[] contacts;
     }
 

@@ -331,27 +331,16 @@ namespace UnityEngine
             return children[index];
         }
 
-        public Transform Find(string path)
+        public Transform Find(string name)
         {
-            Transform current = this;
-            foreach (string part in path.Split('/'))
+            foreach (Transform child in children)
             {
-                Transform next = null;
-                foreach (Transform child in current.children)
+                if (child.name == name)
                 {
-                    if (child.name == part)
-                    {
-                        next = child;
-                        break;
-                    }
+                    return child;
                 }
-                if (next == null)
-                {
-                    return null;
-                }
-                current = next;
             }
-            return current;
+            return null;
         }
 
         public void Rotate(float xAngle, float yAngle, float zAngle)
