@@ -67,41 +67,34 @@ namespace SimpleTween
         private static SimpleTweener instance;
         private readonly List<Tween> tweens = new List<Tween>();
 
-        private static Tween Add(Tween tween)
+        /// <summary>A tween that reads its start when it begins and sets lerp(start, eased t) each frame.</summary>
+        private static Tween Add<T>(Func<T> getter, Action<T> setter, Func<T, float, T> lerp, float duration)
         {
             if (instance == null)
             {
                 instance = new GameObject("SimpleTweener").AddComponent<SimpleTweener>();
             }
+            T start = default(T);
+            Tween tween = new Tween { duration = duration };
+            tween.begin = () => start = getter();
+            tween.apply = t => setter(lerp(start, t));
             instance.tweens.Add(tween);
             return tween;
         }
 
         public static Tween AddTween(Func<float> getter, Action<float> setter, float target, float duration)
         {
-            float start = 0f;
-            Tween tween = new Tween { duration = duration };
-            tween.begin = () => start = getter();
-            tween.apply = t => setter(start + (target - start) * t);
-            return Add(tween);
+            return Add(getter, setter, (start, t) => start + (target - start) * t, duration);
         }
 
         public static Tween AddTween(Func<Vector2> getter, Action<Vector2> setter, Vector2 target, float duration)
         {
-            Vector2 start = Vector2.zero;
-            Tween tween = new Tween { duration = duration };
-            tween.begin = () => start = getter();
-            tween.apply = t => setter(start + (target - start) * t);
-            return Add(tween);
+            return Add(getter, setter, (start, t) => start + (target - start) * t, duration);
         }
 
         public static Tween AddTween(Func<Vector3> getter, Action<Vector3> setter, Vector3 target, float duration)
         {
-            Vector3 start = Vector3.zero;
-            Tween tween = new Tween { duration = duration };
-            tween.begin = () => start = getter();
-            tween.apply = t => setter(start + (target - start) * t);
-            return Add(tween);
+            return Add(getter, setter, (start, t) => start + (target - start) * t, duration);
         }
 
         void Update()
