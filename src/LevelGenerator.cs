@@ -58,7 +58,7 @@ public class LevelGenerator : MonoBehaviour
         }
         if (section.PowerupSpawner)
         {
-            section.PowerupSpawner.SpawnOnRow(blockPositions[(int)(Random.value * blockPositions.Length)], nextRowZ);
+            section.PowerupSpawner.SpawnOnRow(blockPositions[Random.Range(0, blockPositions.Length)], nextRowZ);
         }
         nextRowZ += rowLength;
     }

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The ship: flies forward along z at speed meters a second until it crashes, counts the power-ups
-/// it touches, and takes its speed from the saved ship at Start.
+/// The ship: flies forward along z at speed meters a second until it crashes, steers sideways by
+/// the control mode, counts the power-ups it touches, and takes its speed from the saved ship at
+/// Start.
 /// </summary>
 public class PlayerControl : MonoBehaviour
 {
@@ -16,6 +17,8 @@ public class PlayerControl : MonoBehaviour
     public int playerControl;
     [Tooltip("Meters a second")]
     public float speed = 20f;
+    [Tooltip("Sideways meters a second: under a full tilt, or while a finger is down")]
+    public float sideSpeed = 10f;
     [Tooltip("The speed of ships 1 to 7")]
     public float[] shipSpeeds = new float[7];
     public int colected;
@@ -46,6 +49,16 @@ public class PlayerControl : MonoBehaviour
         if (!isCrashed)
         {
             transform.position += Vector3.forward * speed * Time.deltaTime;
+            if (inputMode == MobileInputMode.Accelerometer)
+            {
+                transform.position += Vector3.right * sideSpeed * Input.acceleration.x * Time.deltaTime;
+            }
+            else if (Input.touchCount > 0)
+            {
+                // A touch on the left half of the screen steers left, elsewhere right.
+                float side = Input.GetTouch(0).position.x < Screen.width / 2 ? -1f : 1f;
+                transform.position += Vector3.right * side * sideSpeed * Time.deltaTime;
+            }
         }
     }
 

@@ -228,13 +228,14 @@ public class Shooting : MonoBehaviour
         }
     }
     /// <summary>
-    /// Tiered magazine upgrade. The counter is advanced and saved before the checks. Tier n applies
-    /// only when clickButton == n and MaxAmmoCount == 4 + n, so at most one tier matches per call.
+    /// Tiered magazine upgrade. The counter is set from the magazine (MaxAmmoCount - 4) and saved
+    /// before the checks. Tier n applies only when clickButton == n and MaxAmmoCount == 4 + n, so
+    /// at most one tier matches per call.
     /// With the defaults the size goes from 5 to 10 for 1000, 2500, 5000, 10000 and 15000 credits.
     /// </summary>
     public void BayMaxAmmo1()
 	{
-        clickButton = clickButton + 1;
+        clickButton = MaxAmmoCount - 4;
         PlayerPrefs.SetInt("clickButton", clickButton);
 
 

@@ -79,7 +79,7 @@ public class SkyResset : MonoBehaviour
     /// </summary>
     public void RestartSky()
     {
-        if (onModsApply3 == 2)
+        if (onModsApply3 == 2 || onModsApply3 == 0)
         {
             skySlide0.sky_1.SetActive(true);
             skySlide0.sky_2.SetActive(false);

@@ -266,7 +266,7 @@ public class UpLvlPUShield : MonoBehaviour {
             PlayerPrefs.SetFloat("secondlvl3", secondlvl3);
             costup3 = 150000;
             GameManager.TotalCredits -= costup3;
-            costNumber3.text = "150,000 coins";
+            costNumber3.text = "Full";
             indexUp3.text = "+1 second";
             uplvl3 = 5;
             PlayerPrefs.SetInt("uplvl3", uplvl3);

@@ -257,7 +257,7 @@ public class UpLvlPUSlow : MonoBehaviour {
             PlayerPrefs.SetFloat("secondlvl", secondlvl);
             costup2 = 150000;
             GameManager.TotalCredits -= costup2;
-            costNumber2.text = "150,000 coins";
+            costNumber2.text = "Full";
             indexUp2.text = "+1 second";
             uplvl2 = 5;
             PlayerPrefs.SetInt("uplvl2", uplvl2);

@@ -230,9 +230,11 @@ public class SoundAndControlSettingsTests : SettingsScene
     }
 
     [Fact]
-    public void ControlStartsOnAccelerometerAndTheShipsModeFollowsTheButtonsAndVariantAcrossRestarts()
+    public void ControlStartsOnAccelerometerAndTheShipSteersByTheModeTheButtonsAndVariantChooseAcrossRestarts()
     {
         bool[] accelerometer = { true, false, true };
+        float[] byTilt = { 5f, 0f, 0f };
+        float[] byTouch = { 0f, -10f, 10f };
         for (int load = 0; load < 3; load++)
         {
             PlayerControl ship = Add<PlayerControl>("Ship");
@@ -246,12 +248,34 @@ public class SoundAndControlSettingsTests : SettingsScene
             Assert.Equal(mode, ship.inputMode);
             Assert.Equal(chosen ? 1 : 2, ship.playerControl);
             Assert.Equal(chosen ? 1 : 2, PlayerPrefs.GetInt("playerControl"));
+            Assert.Equal(chosen ? byTilt : byTouch, Steer(ship));
             (chosen ? controls.btn : controls.acl).Click();
             Assert.NotEqual(mode, ship.inputMode);
+            Assert.Equal(chosen ? byTouch : byTilt, Steer(ship));
             Assert.Equal(chosen ? 2 : 1, ship.playerControl);
             Assert.Equal(chosen ? 2 : 1, PlayerPrefs.GetInt("playerControl"));
             Assert.Equal(chosen ? 1 : 0, PlayerPrefs.GetInt("variant", -1));
             Restart();
         }
+    }
+
+    /// <summary>How far sideways the ship moves in a second under a half tilt right, a touch on the left half, and one on the right half.</summary>
+    private static float[] Steer(PlayerControl ship)
+    {
+        float[] moved = new float[3];
+        for (int i = 0; i < 3; i++)
+        {
+            Input.acceleration = new Vector3(i == 0 ? 0.5f : 0f, 0f, 0f);
+            Input.touches.Clear();
+            if (i > 0)
+            {
+                Input.touches.Add(new Touch { position = new Vector2(i == 1 ? 100f : 600f, 640f) });
+            }
+            float x = ship.transform.position.x;
+            World.Step(1f);
+            moved[i] = ship.transform.position.x - x;
+        }
+        Input.touches.Clear();
+        return moved;
     }
 }

@@ -160,6 +160,8 @@ public class ShopTests : GameScene
         Assert.Equal(0f, GameManager.TotalCredits);
         Assert.True(shield.menuFull3.activeSelf);
         Assert.True(slow.menuFull2.activeSelf);
+        Assert.Equal("Full", shield.costNumber3.text);
+        Assert.Equal("Full", slow.costNumber2.text);
         Assert.False(shield.btnUp3.interactable);
         Assert.False(slow.btnUp2.interactable);
         Assert.Equal(6, CountPlayed("Bay"));
@@ -308,7 +310,7 @@ public class ShopTests : GameScene
     }
 
     [Fact]
-    public void WeaponPurchasesAreRefusedWithoutEnoughCreditsOrRoom()
+    public void WeaponPurchasesAreRefusedWithoutEnoughCreditsOrRoomAndARefusedMagazineSellsOnceTheCreditsAreThere()
     {
         PlayerPrefs.SetInt("CurAmmoCount", 4);
         PlayerPrefs.SetInt("MaxAmmoCount", 5);
@@ -329,6 +331,9 @@ public class ShopTests : GameScene
         Assert.Equal(5, gun.CurAmmoCount);
         Assert.Equal(9499f, GameManager.TotalCredits);
         Assert.Equal(1, PlayerPrefs.GetInt("clickButtonBayAmmo"));
+        gun.BayMaxAmmo1();
+        Assert.Equal(6, gun.MaxAmmoCount);
+        Assert.Equal(8499f, GameManager.TotalCredits);
     }
 
     private int CountPlayed(string clip)

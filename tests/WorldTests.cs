@@ -328,7 +328,7 @@ public class SkySunAndFogTests : Scene
     }
 
     [Fact]
-    public void WithNoSavedModeFirstSkyResetsOnlyAtStartAndFogModeTwoFadesBlueBackToYellow()
+    public void WithNoSavedModeFirstSkyResetsAtStartAndRetryAndFogModeTwoFadesBlueBackToYellow()
     {
         ColorCorrectionCurves curves = Add<Camera>("Main Camera").gameObject.AddComponent<ColorCorrectionCurves>();
         SkySlide sky = Sky(new GameObject("Sky"));
@@ -341,8 +341,9 @@ public class SkySunAndFogTests : Scene
         World.Step(0.1f);
         Assert.True(IsReset(sky));
         sky.sky_1.SetActive(false);
+        sky.sR[0].material.color = new Color(1f, 1f, 1f, 0f);
         reset.RestartSky();
-        Assert.False(sky.sky_1.activeSelf);
+        Assert.True(IsReset(sky));
         fog.gameObject.SendMessage("OnSectionStarted", SendMessageOptions.DontRequireReceiver);
         Run(1f);
         Assert.Equal(1f, RenderSettings.fogColor.b);

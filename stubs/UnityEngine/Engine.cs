@@ -1,7 +1,7 @@
 // Stand-in for the rest of the Unity engine that the game's scripts call: time, logging,
 // application and screen facts, quality and render settings, audio, camera, animator, sprites,
 // textures (a real PNG of the blank screen), a plain rigidbody and box colliders, coroutine yields
-// and inspector attributes. No rendering, no input devices, no physics solver.
+// and inspector attributes. No rendering, no physics solver.
 using System;
 using System.Collections.Generic;
 using System.IO;

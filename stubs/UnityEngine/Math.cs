@@ -69,6 +69,11 @@ namespace UnityEngine
             get { return new Vector3(0, 0, 1); }
         }
 
+        public static Vector3 right
+        {
+            get { return new Vector3(1, 0, 0); }
+        }
+
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
             t = Mathf.Clamp01(t);
@@ -234,6 +239,11 @@ namespace UnityEngine
         public static float value
         {
             get { return (float)source.NextDouble(); }
+        }
+
+        public static int Range(int min, int max)
+        {
+            return source.Next(min, max);
         }
     }
 
