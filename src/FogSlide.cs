@@ -3,14 +3,10 @@ using UnityEngine;
 public class FogSlide : MonoBehaviour
 {
 	public int chenge_color;
-    /// <summary>
-    /// These timers are static, so every FogSlide shares them; two running at once advance them
-    /// faster.
-    /// </summary>
-    static float t = 0;
-    static float t2 = 0;
-    static float t3 = 0;
-    static float t4 = 0;
+    float t = 0;
+    float t2 = 0;
+    float t3 = 0;
+    float t4 = 0;
     float minimum = 0f;
     float maximum = 1f;
     bool isWork;

@@ -42,10 +42,10 @@ public class MaxAmmoGive : MonoBehaviour
             ammoMaxCost.text = "80000";
             PlayerPrefs.SetString("ammoMaxCost","80000");
         }
-        // The clamp runs after SetInt, so prefs may store 5 or more while this field is 4. Start
-        // reloads the stored value.
+        // The clamp saves the count again, so prefs never store more than 4.
         if(clickButtonAmmo >= 4){
             clickButtonAmmo = 4;
+            PlayerPrefs.SetInt("clickButtonAmmo",clickButtonAmmo);
         }
     }
     

@@ -14,10 +14,12 @@ public class MoveMenuStore : MonoBehaviour
     bool work2;
     public float move = 10f;
     public int shipsHave = 1;
+    Vector3 target;
     void Start()
     {
         work = false;
         work2 = false;
+        target = transform.position;
 
     }
 
@@ -25,6 +27,8 @@ public class MoveMenuStore : MonoBehaviour
     {
         // A click waits until its timer runs out; work stays true until then.
         if (work == true & timer <= 0f){
+            // A new move stops the slide still running, so only one moves the store.
+            StopAllCoroutines();
             StartCoroutine("moveLeftPos");
             // The reload allows one move per relTimer seconds (2 by default). Clicks in the first
             // 5 s after Start wait out the initial timer.
@@ -32,6 +36,7 @@ public class MoveMenuStore : MonoBehaviour
             Working();
         }
         if (work2 == true & timer2 <= 0f){
+            StopAllCoroutines();
             StartCoroutine("moveRightPos");
             timer2 = relTimer2;
             Working2();
@@ -60,12 +65,14 @@ public class MoveMenuStore : MonoBehaviour
     }
     IEnumerator moveLeftPos(){
 		Vector3 startPos = transform.position;
-		// Each move starts from the current position, which can be mid-slide.
-		Vector3 endPos = new Vector3(startPos.x - move, startPos.y, startPos.z);
+		// Each move slides from the current position, which can be mid-slide, to one step past
+		// where the last move was heading.
+		Vector3 endPos = new Vector3(target.x - move, startPos.y, startPos.z);
         // The left end stops at x = 0.
         if (endPos.x <= 0f){
             endPos.x = 0f;
         }
+        target = endPos;
 		// Progress grows 0.01 per frame, so a move takes about 101 frames, about 1.7 s at 60 fps.
 		// Lerp clamps the final overshoot.
 		float speed = 0.01f;
@@ -87,12 +94,13 @@ public class MoveMenuStore : MonoBehaviour
 	}
     IEnumerator moveRightPos(){
 		Vector3 startPos = transform.position;
-		Vector3 endPos = new Vector3(startPos.x + move, startPos.y, startPos.z);
+		Vector3 endPos = new Vector3(target.x + move, startPos.y, startPos.z);
              
         // The right end stops at 10 per owned ship, so 3 ships give 30.
         if (endPos.x >= 10 * shipsHave){
             endPos.x = 10 * shipsHave;
         }
+        target = endPos;
 		float speed = 0.01f;
 		float progress = 0f;
 		while(true)

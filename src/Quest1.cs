@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 
 /// <summary>
-/// Distance mission: once the best run exceeds meters, the claim button gives creditBonus once,
+/// Distance mission: once the best run reaches meters, the claim button gives creditBonus once,
 /// saved under "mis1m1".
 /// </summary>
 public class Quest1 : MonoBehaviour {
@@ -45,9 +45,8 @@ public class Quest1 : MonoBehaviour {
 	void Update () {
 		
 		if (isWork) {
-			// Strict comparison: a record exactly equal to meters is not shown as complete here,
-			// though OnClick pays out on equality.
-			if ((meters < GameManager.RecordDistance && !mis1m1)) {
+			// A record equal to meters shows complete too, as OnClick pays out on equality.
+			if ((meters <= GameManager.RecordDistance && !mis1m1)) {
 				compl.enabled = !compl.enabled;
 				color324 = new Color32(13, 64, 6, 124);
 				imgQuest.color = color324;

@@ -44,9 +44,8 @@ public class Quest1_3 : MonoBehaviour {
 	void Update () {
 		
 		if (isWork) {
-			// Record must be strictly greater than meters1m3 to show complete, while OnClick also
-			// accepts equality.
-			if ((meters1m3 < GameManager.RecordDistance && !mis1m3)) {
+			// A record equal to meters1m3 shows complete too, as OnClick pays out on equality.
+			if ((meters1m3 <= GameManager.RecordDistance && !mis1m3)) {
 				compl.enabled = !compl.enabled;
 				color324 = new Color32(13, 64, 6, 124);
 				imgQuest.color = color324;

@@ -53,10 +53,12 @@ public class Quest2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        col = PlayerPrefs.GetInt("colected");
 
         if (isWork23 == true)
         {
+            // Read until the mission completes, so another panel's claim, which resets this shared
+            // value, cannot take back a reward already shown.
+            col = PlayerPrefs.GetInt("colected");
             // The int count is compared against a float, so colPowerUp 10.5 needs 11 items.
             if (col >= colPowerUp && mis2m1 == false)
             {

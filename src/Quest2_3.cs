@@ -50,10 +50,12 @@ public class Quest2_3 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        col = PlayerPrefs.GetInt("colected");
 
         if (isWork23 == true)
         {
+            // Read until the mission completes, so another panel's claim, which resets this shared
+            // value, cannot take back a reward already shown.
+            col = PlayerPrefs.GetInt("colected");
             // The int count is compared as a float, so colPowerUpm3 4.5 needs 5 items.
             if (col >= colPowerUpm3 && mis2m3 == false)
             {

@@ -48,11 +48,12 @@ public class Quest4 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Read every frame; a missing key gives 0, so a new player sees 0 meters.
-        distanse = PlayerPrefs.GetFloat("totalDistanseAllRace");
 
         if (isWork25 == true)
         {
+            // Read until the mission completes, so another panel's claim, which resets this shared
+            // value, cannot take back a reward already shown.
+            distanse = PlayerPrefs.GetFloat("totalDistanseAllRace");
             if (distanse >= totDist && mis4m1 == false)
             {
 

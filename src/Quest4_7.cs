@@ -57,11 +57,12 @@ public class Quest4_7 : MonoBehaviour
     private void Update()
     {
 
-        // Re-read every frame, because races and other panels' claims change this shared value.
-        distanse = PlayerPrefs.GetFloat("totalDistanseAllRace");
        
         if (isWork25)
         {
+            // Read until the mission completes, so another panel's claim, which resets this shared
+            // value, cannot take back a reward already shown.
+            distanse = PlayerPrefs.GetFloat("totalDistanseAllRace");
             
             if (distanse >= totDist && mis4m7 == false)
             {

@@ -185,7 +185,8 @@ public class RenaissanceMenu : MonoBehaviour
         yield break;
     }
     /// <summary>
-    /// Locks all three buttons for two seconds after a revive to block repeat presses.
+    /// Locks all three buttons for two seconds after a revive to block repeat presses; a revive
+    /// that has reached its limit of five stays locked.
     /// </summary>
     IEnumerator Wat2()
     {
@@ -193,8 +194,8 @@ public class RenaissanceMenu : MonoBehaviour
         btn2.interactable = false;
         btn3.interactable = false;
         yield return new WaitForSeconds(2);
-        btn1.interactable = true;
-        btn2.interactable = true;
+        btn1.interactable = pressbtnADS < 5;
+        btn2.interactable = pressbtnCoin < 5;
         btn3.interactable = true;
     }
 }

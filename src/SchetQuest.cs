@@ -489,10 +489,16 @@ public class SchetQuest : MonoBehaviour
     // any event.
     col = PlayerPrefs.GetInt("colected");
 
-    // The colour is chosen before the clamp below. If schet is negative in this frame, neither
-    // branch matches and the previous colour stays on screen.
+    // Claims can outnumber goals, for example when a claim is saved in an earlier scene load for
+    // a goal whose check has not fired yet. That drives the count below 0, and the next repaint
+    // resets it and its text to 0 before the colour is chosen.
     if (isWorkStart0 == true)
     {
+      if (schet < 0)
+      {
+        schet = 0;
+        nCQ.text = "" + schet;
+      }
       if (schet == 0)
       {
         // No rewards waiting, so the badge and its number are gray.
@@ -505,13 +511,6 @@ public class SchetQuest : MonoBehaviour
         color32 = new Color32(229, 57, 53, 255);
         fonNCQ.color = color32;
         nCQ.color = Color.white;
-      }
-      // Claims can outnumber goals, for example when a claim is saved in an earlier scene load for
-      // a goal whose check has not fired yet. That drives the count below 0, and this resets it on
-      // the next repaint.
-      if (schet <= 0)
-      {
-        schet = 0;
       }
 
       // Clears the repaint request, so colours are only set on frames after schet changed.

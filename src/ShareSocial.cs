@@ -36,6 +36,7 @@ public class ShareSocial : MonoBehaviour
         screenTexture.Apply();
 
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
         // The file name has local time to the second, so two shares within one second write the
         // same file.
         string destination = System.IO.Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
@@ -54,8 +55,8 @@ public class ShareSocial : MonoBehaviour
             intentObject.Call<AndroidJavaObject>("setType", "text/plain");
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), shareText + gameLink);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
-            // A later setType replaces the earlier one, so the intent is sent as image/jpeg.
-            intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+            // A later setType replaces the earlier one, so the intent is sent as image/png.
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
             AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");

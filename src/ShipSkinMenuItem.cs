@@ -22,7 +22,7 @@ public class ShipSkinMenuItem : ShopMenuItem
 
 
 	void Start (){
-        PlayerPrefs.GetInt("numberShip");
+        numberShip = PlayerPrefs.GetInt("numberShip");
 		if(numberShip == 0){
             numberShip = 1;
         }

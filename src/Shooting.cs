@@ -218,9 +218,10 @@ public class Shooting : MonoBehaviour
     /// </summary>
     public void BayAmmo()
 	{
-        if (CurAmmoCount < MaxAmmoCount && GameManager.TotalCredits >= 1000)
+        if (CurAmmoCount < MaxAmmoCount && GameManager.TotalCredits >= creditAmmo)
         {
             CurAmmoCount += 1;
+            PlayerPrefs.SetInt("CurAmmoCount", CurAmmoCount);
             GameManager.TotalCredits -= creditAmmo;
 
             clickButtonBayAmmo = clickButtonBayAmmo + 1;
@@ -286,9 +287,10 @@ public class Shooting : MonoBehaviour
 	/// </summary>
 	public void BayCatrige()
 	{
-        if (GameManager.TotalCredits >= 10000)
+        if (GameManager.TotalCredits >= creditCatrige)
         {
             CurCatrige += 1;
+            PlayerPrefs.SetInt("CurCatrige", CurCatrige);
             GameManager.TotalCredits -= creditCatrige;
 
             clickButtonBayCatrige = clickButtonBayCatrige + 1;

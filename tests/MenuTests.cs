@@ -187,6 +187,28 @@ public class ShipCarouselTests : Scene
         Run(12f);
         Assert.Equal(20f, store.transform.position.x);
     }
+
+    [Fact]
+    public void AMoveThatCutsASlideShortStopsItAndEndsOneStepPastWhereThatSlideWasHeading()
+    {
+        MoveMenuStore store = AddStore(0, 3);
+        store.timer = 0;
+        store.timer2 = 0;
+        World.Step(0.1f);
+        store.OnClickRight();
+        Run(3f);
+        store.OnClickRight();
+        Run(11f);
+        Assert.Equal(20f, store.transform.position.x, 3);
+        store.OnClickLeft();
+        Run(1f);
+        float x = store.transform.position.x;
+        store.OnClickRight();
+        World.Step(0.1f);
+        Assert.True(store.transform.position.x > x);
+        Run(11f);
+        Assert.Equal(20f, store.transform.position.x, 3);
+    }
 }
 
 public class CoinTests : GameScene

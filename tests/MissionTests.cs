@@ -303,6 +303,24 @@ public class MissionTests : GameScene
             typeof(Quest4), typeof(Quest4_2), typeof(Quest4_3), typeof(Quest4_4), typeof(Quest4_5), typeof(Quest4_6), typeof(Quest4_7));
     }
 
+    [Fact]
+    public void AClaimThatResetsTheSharedCounterLeavesAnotherCompletedPanelPaying()
+    {
+        AddSound();
+        ship = Add<PlayerControl>("Ship");
+        MonoBehaviour[] panels = { Panel(typeof(Quest4_2), 100), Panel(typeof(Quest4_5), 100), Panel(typeof(Quest2), 100), Panel(typeof(Quest2_3), 100) };
+        PlayerPrefs.SetFloat("totalDistanseAllRace", 150);
+        PlayerPrefs.SetInt("colected", 150);
+        World.Step(0.1f);
+        foreach (MonoBehaviour quest in panels)
+        {
+            quest.transform.Find("Button").GetComponent<Button>().Click();
+            World.Step(0.1f);
+            Assert.False(quest.gameObject.activeSelf, quest.GetType().Name);
+        }
+        Assert.Equal(2000f, GameManager.TotalCredits);
+    }
+
     /// <summary>The badge over all 23 panels; goals are 100 times the step (metersQuuest3, colPowerUp3, q13, q43: 300).</summary>
     private SchetQuest AddBadge()
     {
@@ -378,5 +396,15 @@ public class MissionTests : GameScene
         Assert.True(badge.q13.mission1m3.activeSelf);
         Assert.False(badge.q1.mission1.activeSelf || badge.q12.mission1m2.activeSelf || badge.q14.mission1m4.activeSelf);
         Assert.False(badge.q2.mission2.activeSelf || badge.q22.mission2m2.activeSelf || badge.q25.mission2m5.activeSelf);
+    }
+
+    [Fact]
+    public void ASavedClaimWhoseGoalNoLongerHoldsLeavesTheBadgeAtZero()
+    {
+        PlayerPrefsX.SetBool("mis4m1", true);
+        SchetQuest badge = AddBadge();
+        Run(0.3f);
+        Assert.Equal("0", badge.nCQ.text);
+        Assert.Equal(Color.gray, badge.fonNCQ.color);
     }
 }

@@ -310,11 +310,11 @@ public class ShopTests : GameScene
     }
 
     [Fact]
-    public void WeaponPurchasesAreRefusedWithoutEnoughCreditsOrRoomAndARefusedMagazineSellsOnceTheCreditsAreThere()
+    public void WeaponPurchasesAreRefusedWithoutEnoughCreditsOrRoomSellAtTheirPricesAreKeptAcrossARestartAndARefusedMagazineSellsOnceTheCreditsAreThere()
     {
         PlayerPrefs.SetInt("CurAmmoCount", 4);
         PlayerPrefs.SetInt("MaxAmmoCount", 5);
-        GameManager.TotalCredits = 999;
+        GameManager.TotalCredits = 499;
         Shooting gun = AddGun();
         World.Step(0.1f);
         gun.BayAmmo();
@@ -323,17 +323,24 @@ public class ShopTests : GameScene
         Assert.Equal(4, gun.CurAmmoCount);
         Assert.Equal(5, gun.MaxAmmoCount);
         Assert.Equal(0, gun.CurCatrige);
-        GameManager.TotalCredits = 9999;
+        GameManager.TotalCredits = 2000;
         gun.BayCatrige();
         gun.BayAmmo();
         gun.BayAmmo();
-        Assert.Equal(0, gun.CurCatrige);
+        Assert.Equal(1, gun.CurCatrige);
         Assert.Equal(5, gun.CurAmmoCount);
-        Assert.Equal(9499f, GameManager.TotalCredits);
+        Assert.Equal(500f, GameManager.TotalCredits);
         Assert.Equal(1, PlayerPrefs.GetInt("clickButtonBayAmmo"));
+
+        Restart();
+        gun = AddGun();
+        World.Step(0.1f);
+        Assert.Equal(1, gun.CurCatrige);
+        Assert.Equal(5, gun.CurAmmoCount);
+        GameManager.TotalCredits = 1500;
         gun.BayMaxAmmo1();
         Assert.Equal(6, gun.MaxAmmoCount);
-        Assert.Equal(8499f, GameManager.TotalCredits);
+        Assert.Equal(500f, GameManager.TotalCredits);
     }
 
     private int CountPlayed(string clip)

@@ -118,7 +118,7 @@ public class HudAndShareTests : GameScene
         }
         Assert.Equal("Overground\nMy new record! 1500 meters\nhttps://play.google.com/store/apps/details?id=com.dornera.overground", text);
         Assert.Equal("android.net.Uri.parse(file://" + files[0] + ")", stream);
-        Assert.Equal("image/jpeg", type);
+        Assert.Equal("image/png", type);
     }
 }
 

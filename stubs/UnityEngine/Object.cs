@@ -259,6 +259,11 @@ namespace UnityEngine
             return World.StartRoutine(this, (IEnumerator)World.Call(this, methodName, null));
         }
 
+        public void StopAllCoroutines()
+        {
+            World.StopRoutines(this);
+        }
+
         public void Invoke(string methodName, float time)
         {
             World.invokes.Add(new World.Invocation { owner = this, method = methodName, at = Time.time + time });
