@@ -33,7 +33,7 @@ public class Quest1_3 : MonoBehaviour {
 		statusText.text = PlayerPrefs.GetString("statusText");
 		mis1m3 = PlayerPrefsX.GetBool("mis1m3");
 		// Toggles the claim button's enabled state from its scene value; Update toggles it again
-		// when the target is passed.
+		// when the target is reached.
 		compl.enabled = !compl.enabled;
 		isWork = true;
 	}

@@ -33,7 +33,7 @@ public class Quest1_5 : MonoBehaviour {
 		statusText.text = PlayerPrefs.GetString("statusText");
 		mis1m5 = PlayerPrefsX.GetBool("mis1m5");
 		// Toggles the claim button's enabled state from its scene value; Update toggles it again
-		// when the target is passed.
+		// when the target is reached.
 		compl.enabled = !compl.enabled;
 		isWork = true;
 	}
