@@ -28,15 +28,15 @@ public class ShipSkinMenuItem : ShopMenuItem
         }
         menuVariant.SetActive(false);
 		// Unassigned buttons get no listener.
-		if ((bool) btnUp) {
+		if (btnUp) {
             btnUp.onClick.AddListener(OnClick);
 			
 		}
-		if ((bool) btnNo) {
+		if (btnNo) {
             btnNo.onClick.AddListener(OffVariant);
 			
 		}
-		if ((bool) btnOk) {
+		if (btnOk) {
             btnOk.onClick.AddListener(OnYes);
 			
 		}

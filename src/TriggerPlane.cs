@@ -21,7 +21,7 @@ public class TriggerPlane : MonoBehaviour
         // at the contact.
         foreach (ContactPoint contact in collision.contacts)
         {
-            Transform Prefab = Instantiate(Sparks, transform.position, Quaternion.identity);
+            Instantiate(Sparks, transform.position, Quaternion.identity);
         }
     }
 }

@@ -208,7 +208,7 @@ public class UpLvlPUShield : MonoBehaviour {
 			uplvl3 = 1;
 			PlayerPrefs.SetInt("uplvl3", uplvl3);
 			levelUp3.text = "Level: " + uplvl3.ToString()+"/5";
-			menuVariant3.SetActive(false);;
+			menuVariant3.SetActive(false);
 			btnUp3.interactable = true;
             SoundManager.PlaySfx("Bay");
         }
