@@ -33,12 +33,12 @@ public class RecordHUD : MonoBehaviour
     public void Show()
     {
         var rect = canvasGroup.GetComponent<RectTransform>();
-        Vector2 getter() => new Vector2(-80, 0);
-        void setterx(Vector2 x) => rect.anchoredPosition = x;
-        SimpleTweener.AddTween(getter, setterx, Vector2.zero, 0.5f);
-        float getterr() => canvasGroup.alpha;
-        void setter(float x) => canvasGroup.alpha = x;
-        SimpleTweener.AddTween(getterr, setter, 1, 0.5f);
+        Vector2 startPosition() => new Vector2(-80, 0);
+        void setPosition(Vector2 x) => rect.anchoredPosition = x;
+        SimpleTweener.AddTween(startPosition, setPosition, Vector2.zero, 0.5f);
+        float alpha() => canvasGroup.alpha;
+        void setAlpha(float x) => canvasGroup.alpha = x;
+        SimpleTweener.AddTween(alpha, setAlpha, 1, 0.5f);
     }
 
     /// <summary>
@@ -47,12 +47,12 @@ public class RecordHUD : MonoBehaviour
     public void Hide()
     {
         var rect = canvasGroup.GetComponent<RectTransform>();
-        Vector2 Getter() => Vector2.zero;
-        void Setterx(Vector2 x) => rect.anchoredPosition = x;
-        SimpleTweener.AddTween(Getter, Setterx, new Vector2(-80, 0), 0.5f).Ease(Easing.EaseIn);
-        float Getterr() => canvasGroup.alpha;
-        void Setter(float x) => canvasGroup.alpha = x;
-        SimpleTweener.AddTween(Getterr, Setter, 0, 0.5f).Ease(Easing.EaseIn);
+        Vector2 dockedPosition() => Vector2.zero;
+        void setPosition(Vector2 x) => rect.anchoredPosition = x;
+        SimpleTweener.AddTween(dockedPosition, setPosition, new Vector2(-80, 0), 0.5f).Ease(Easing.EaseIn);
+        float alpha() => canvasGroup.alpha;
+        void setAlpha(float x) => canvasGroup.alpha = x;
+        SimpleTweener.AddTween(alpha, setAlpha, 0, 0.5f).Ease(Easing.EaseIn);
     }
 
     /// <summary>
@@ -61,8 +61,8 @@ public class RecordHUD : MonoBehaviour
     public void OnNewRecord()
     {
         var recordRect = recordText.GetComponent<RectTransform>();
-        Vector3 getTransform() => recordRect.localScale;
-        void setTransform(Vector3 t) => recordRect.localScale = t;
-        SimpleTweener.AddTween(getTransform, setTransform, 1.5f * Vector3.one, 0.5f).Delay(0.1f).Ease(Easing.EaseKick);
+        Vector3 getScale() => recordRect.localScale;
+        void setScale(Vector3 t) => recordRect.localScale = t;
+        SimpleTweener.AddTween(getScale, setScale, 1.5f * Vector3.one, 0.5f).Delay(0.1f).Ease(Easing.EaseKick);
     }
 }

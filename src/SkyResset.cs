@@ -27,15 +27,15 @@ public class SkyResset : MonoBehaviour
     [Header("Sky")]
     public SkySlide skySlide5;
 
-    private int onModsApply3;
+    private int onMod;
 
     private void Start()
     {
         // GetInt returns 0 when "onMod" was never saved, so that case resets skySlide0, as mode 2
         // does. Other values touch no sky.
-        onModsApply3 = PlayerPrefs.GetInt("onMod");
+        onMod = PlayerPrefs.GetInt("onMod");
 
-        if (onModsApply3 == 0)
+        if (onMod == 0)
         {
             skySlide0.sky_1.SetActive(true);
             skySlide0.sky_2.SetActive(false);
@@ -48,7 +48,7 @@ public class SkyResset : MonoBehaviour
 
         }
 
-        if (onModsApply3 == 2)
+        if (onMod == 2)
         {
             skySlide0.sky_1.SetActive(true);
             skySlide0.sky_2.SetActive(false);
@@ -58,7 +58,7 @@ public class SkyResset : MonoBehaviour
             skySlide0.sR[1].material.color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
         }
 
-        if (onModsApply3 == 1)
+        if (onMod == 1)
         {
             skySlide00.sky_1.SetActive(true);
             skySlide00.sky_2.SetActive(false);
@@ -79,7 +79,7 @@ public class SkyResset : MonoBehaviour
     /// </summary>
     public void RestartSky()
     {
-        if (onModsApply3 == 2 || onModsApply3 == 0)
+        if (onMod == 2 || onMod == 0)
         {
             skySlide0.sky_1.SetActive(true);
             skySlide0.sky_2.SetActive(false);
@@ -89,7 +89,7 @@ public class SkyResset : MonoBehaviour
             skySlide0.sR[1].material.color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
         }
 
-        if (onModsApply3 == 1)
+        if (onMod == 1)
         {
             skySlide00.sky_1.SetActive(true);
             skySlide00.sky_2.SetActive(false);

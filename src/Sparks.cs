@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Sparks : MonoBehaviour
 {
-    private float RespawnTime;
+    private float AliveTime;
     private float LifeTime = 0.3f;
 
 
@@ -12,10 +12,10 @@ public class Sparks : MonoBehaviour
 
        
 
-        // RespawnTime counts up from 0. The object is destroyed 0.3 s after spawning.
-        RespawnTime += Time.deltaTime;
+        // AliveTime counts up from 0. The object is destroyed 0.3 s after spawning.
+        AliveTime += Time.deltaTime;
 
-        if (RespawnTime > LifeTime)
+        if (AliveTime > LifeTime)
         {
             Destroy(gameObject);
         }

@@ -11,7 +11,7 @@ using UnityEngine.SocialPlatforms;
 /// </summary>
 public class testGPGSmenu : MonoBehaviour
 {
-    private float secondForRecord; 
+    private float recordDistance; 
     public ShipSkinMenuItem ssmi;
      public ShopMenuItem sitem;
      
@@ -172,34 +172,34 @@ PlayGamesClientConfiguration.Builder()
         
         // Reads the saved record, not GameManager.RecordDistance. The thresholds add up, so 12000
         // unlocks the 1000, 5000 and 10000 achievements.
-        secondForRecord = PlayerPrefs.GetFloat("RecordDistance");
+        recordDistance = PlayerPrefs.GetFloat("RecordDistance");
 
         
-        if (secondForRecord >= 1000)
+        if (recordDistance >= 1000)
         {
             GetAchiv("ACHIEVEMENT_ID_DISTANCE_1000");
         }
-        if (secondForRecord >= 5000)
+        if (recordDistance >= 5000)
         {
             GetAchiv("ACHIEVEMENT_ID_DISTANCE_5000");
         }
-        if (secondForRecord >= 10000)
+        if (recordDistance >= 10000)
         {
             GetAchiv("ACHIEVEMENT_ID_DISTANCE_10000");
         }
-        if (secondForRecord >= 25000)
+        if (recordDistance >= 25000)
         {
             GetAchiv("ACHIEVEMENT_ID_DISTANCE_25000");
         }
-        if (secondForRecord >= 50000)
+        if (recordDistance >= 50000)
         {
             GetAchiv("ACHIEVEMENT_ID_DISTANCE_50000");
         }
-        if (secondForRecord >= 100000)
+        if (recordDistance >= 100000)
         {
             GetAchiv("ACHIEVEMENT_ID_DISTANCE_100000");
         }
-        if (secondForRecord >= 100000)
+        if (recordDistance >= 100000)
         {
             GetAchiv("ACHIEVEMENT_ID_DISTANCE_100000");
         }
