@@ -15,10 +15,6 @@ public class Quest1 : MonoBehaviour {
 	public int creditBonus;
 	public Button compl;
 
-	Color32 color32;
-	Color32 color323;
-	Color32 color324;
-
 	public GameObject mission1;
 
 	public bool mis1m1;
@@ -48,8 +44,7 @@ public class Quest1 : MonoBehaviour {
 			// A record equal to meters shows complete too, as OnClick pays out on equality.
 			if ((meters <= GameManager.RecordDistance && !mis1m1)) {
 				compl.enabled = !compl.enabled;
-				color324 = new Color32(13, 64, 6, 124);
-				imgQuest.color = color324;
+				imgQuest.color = new Color32(13, 64, 6, 124);
 				statusText.text = "Mission Complated";
 				// The "statusText" key is shared by every mission, so any completed mission makes
 				// all of them load that text next start.
@@ -57,8 +52,7 @@ public class Quest1 : MonoBehaviour {
 				doWork();
 			}
 			if (meters > GameManager.RecordDistance) {
-				color32 = new Color32(64, 6, 6, 124);
-				imgQuest.color = color32;
+				imgQuest.color = new Color32(64, 6, 6, 124);
 				statusText.text = "Mission not Complete";
 			}
 			// Already-claimed missions stop checking once the record passes the target.

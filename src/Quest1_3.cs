@@ -14,10 +14,6 @@ public class Quest1_3 : MonoBehaviour {
 	public int creditBonus;
 	public Button compl;
 
-	Color32 color32;
-	Color32 color323;
-	Color32 color324;
-
 	public GameObject mission1m3;
 
 	public bool mis1m3;
@@ -47,8 +43,7 @@ public class Quest1_3 : MonoBehaviour {
 			// A record equal to meters1m3 shows complete too, as OnClick pays out on equality.
 			if ((meters1m3 <= GameManager.RecordDistance && !mis1m3)) {
 				compl.enabled = !compl.enabled;
-				color324 = new Color32(13, 64, 6, 124);
-				imgQuest.color = color324;
+				imgQuest.color = new Color32(13, 64, 6, 124);
 				statusText.text = "Mission Complated";
 				// "statusText" is one key for all missions, so this text loads for every mission
 				// afterward.
@@ -56,8 +51,7 @@ public class Quest1_3 : MonoBehaviour {
 				doWork();
 			}
 			if (meters1m3 > GameManager.RecordDistance) {
-				color32 = new Color32(64, 6, 6, 124);
-				imgQuest.color = color32;
+				imgQuest.color = new Color32(64, 6, 6, 124);
 				statusText.text = "Mission not Complete";
 			}
 			if (meters1m3 < GameManager.RecordDistance && mis1m3)

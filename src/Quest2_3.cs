@@ -15,12 +15,6 @@ public class Quest2_3 : MonoBehaviour
     public float colPowerUpm3;
     public int creditBonus3;
 
-    private Color32 color323 = new Color32(64, 6, 6, 124);
-
-    private Color32 color3233 = new Color32(64, 6, 6, 124);
-
-    private Color32 color3243 = new Color32(13, 64, 6, 124);
-
     public GameObject mission2m3;
 
     public PlayerControl pC;
@@ -60,8 +54,7 @@ public class Quest2_3 : MonoBehaviour
             if (col >= colPowerUpm3 && mis2m3 == false)
             {
                 compl3.enabled = !compl3.enabled;
-                color3243 = new Color32(13, 64, 6, 124);
-                imgQuest3.color = color3243;
+                imgQuest3.color = new Color32(13, 64, 6, 124);
                 statusText3.text = "Mission Complated";
                 PlayerPrefs.SetString("statusText3", "Mission Complated");
                 doWork();
@@ -69,8 +62,7 @@ public class Quest2_3 : MonoBehaviour
 
             if (col < colPowerUpm3)
             {
-                color323 = new Color32(64, 6, 6, 124);
-                imgQuest3.color = color323;
+                imgQuest3.color = new Color32(64, 6, 6, 124);
                 statusText3.text = "Mission not Complete";
             }
 

@@ -15,12 +15,6 @@ public class Quest2_5 : MonoBehaviour
     public float colPowerUpm5;
     public int creditBonus3;
 
-    private Color32 color323 = new Color32(64, 6, 6, 124);
-
-    private Color32 color3233 = new Color32(64, 6, 6, 124);
-
-    private Color32 color3243 = new Color32(13, 64, 6, 124);
-
     public GameObject mission2m5;
 
     public PlayerControl pC;
@@ -60,8 +54,7 @@ public class Quest2_5 : MonoBehaviour
             if (col >= colPowerUpm5 && mis2m5 == false)
             {
                 compl3.enabled = !compl3.enabled;
-                color3243 = new Color32(13, 64, 6, 124);
-                imgQuest3.color = color3243;
+                imgQuest3.color = new Color32(13, 64, 6, 124);
                 statusText3.text = "Mission Complated";
                 PlayerPrefs.SetString("statusText3", "Mission Complated");
                 doWork();
@@ -69,8 +62,7 @@ public class Quest2_5 : MonoBehaviour
 
             if (col < colPowerUpm5)
             {
-                color323 = new Color32(64, 6, 6, 124);
-                imgQuest3.color = color323;
+                imgQuest3.color = new Color32(64, 6, 6, 124);
                 statusText3.text = "Mission not Complete";
             }
 

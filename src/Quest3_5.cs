@@ -19,12 +19,6 @@ public class Quest3_5 : MonoBehaviour
 
     public int creditBonus4;
 
-    private Color32 color32 = new Color32(64, 6, 6, 124);
-
-    private Color32 color323 = new Color32(64, 6, 6, 124);
-
-    private Color32 color324 = new Color32(13, 64, 6, 124);
-
     public GameObject mission3m5;
 
     public bool mis3m5 = false;
@@ -82,8 +76,7 @@ public class Quest3_5 : MonoBehaviour
             {
                 compl4.enabled = !compl4.enabled;
 
-                color324 = new Color32(13, 64, 6, 124);
-                imgQuest4.color = color324;
+                imgQuest4.color = new Color32(13, 64, 6, 124);
 
                 statusText4.text = "Mission Complated";
 
@@ -94,8 +87,7 @@ public class Quest3_5 : MonoBehaviour
             // Repainted every frame until the ship is unlocked.
             if (meteR == true)
             {
-                color32 = new Color32(64, 6, 6, 124);
-                imgQuest4.color = color32;
+                imgQuest4.color = new Color32(64, 6, 6, 124);
                 statusText4.text = "Mission not Complete";
             }
 

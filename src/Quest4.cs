@@ -16,12 +16,6 @@ public class Quest4 : MonoBehaviour
     public int creditBonus5;
 
 
-    private Color32 color325 = new Color32(64, 6, 6, 124);
-
-    private Color32 color3235 = new Color32(64, 6, 6, 124);
-
-    private Color32 color3245 = new Color32(13, 64, 6, 124);
-
     public GameObject mission4m1;
 
     public bool mis4m1 = false;
@@ -58,8 +52,7 @@ public class Quest4 : MonoBehaviour
             {
 
                 compl5.enabled = !compl5.enabled;
-                color3245 = new Color32(13, 64, 6, 124);
-                imgQuest5.color = color3245;
+                imgQuest5.color = new Color32(13, 64, 6, 124);
                 statusText5.text = "Mission Complated";
                 PlayerPrefs.SetString("statusText5", "Mission Complated");
                 // Shows the goal as both numerator and denominator, so any overshoot past totDist
@@ -70,8 +63,7 @@ public class Quest4 : MonoBehaviour
 
             if (distanse < totDist)
             {
-                color325 = new Color32(64, 6, 6, 124);
-                imgQuest5.color = color325;
+                imgQuest5.color = new Color32(64, 6, 6, 124);
                 statusText5.text = "Mission not Complete";
                 // Distance is rounded up, so 499.2 shows as 500/1000 while still incomplete.
                 schetmetrov.text = "Fly all " + Mathf.CeilToInt(distanse) + "/" + totDist + " meters";

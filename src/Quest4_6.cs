@@ -19,10 +19,6 @@ public class Quest4_6 : MonoBehaviour
     public int creditBonus6;
 
 
-    Color32 color325;
-    Color32 color3235;
-    Color32 color3245;
-
     public GameObject mission4m6;
     public bool mis4m6;
 
@@ -71,12 +67,7 @@ public class Quest4_6 : MonoBehaviour
                 // further checks.
                 compl5.enabled = !compl5.enabled;
 
-                color3245.a = 124;
-                color3245.r = 13;
-                color3245.b = 6;
-                color3245.g = 64;
-
-                imgQuest5.color = color3245;
+                imgQuest5.color = new Color32(13, 64, 6, 124);
 
                 statusText5.text = "Mission Complated";
                 PlayerPrefs.SetString("statusText5", statusText5.text);
@@ -88,11 +79,7 @@ public class Quest4_6 : MonoBehaviour
             }
             if (distanse < totDist)
             {
-                color325.a = 124;
-                color325.r = 64;
-                color325.b = 6;
-                color325.g = 6;
-                imgQuest5.color = color325;
+                imgQuest5.color = new Color32(64, 6, 6, 124);
 
                 statusText5.text = "Mission not Complete";
 

@@ -67,11 +67,6 @@ public class SchetQuest : MonoBehaviour
   public Quest4_7 q47;
 
   /// <summary>
-  /// Badge colour while rewards are waiting. It is rebuilt whenever the badge is repainted.
-  /// </summary>
-  private Color32 color32;
-
-  /// <summary>
   /// One-shot latches. While a flag is true, its goal or claim check can still change schet. Its
   /// doWork method sets it false, so each reward counts at most once per scene load. The numbers do
   /// not follow quest order: isWork45 and isWork47 guard the goals of q46 and q47, and isWork46 and
@@ -508,8 +503,7 @@ public class SchetQuest : MonoBehaviour
       if (schet >= 1)
       {
         // At least one reward is waiting, so the badge turns red with white text.
-        color32 = new Color32(229, 57, 53, 255);
-        fonNCQ.color = color32;
+        fonNCQ.color = new Color32(229, 57, 53, 255);
         nCQ.color = Color.white;
       }
 
