@@ -26,10 +26,9 @@ public class SlideMotion : MonoBehaviour
 
         // At speed 1 one full cycle takes cycleTime seconds. With 4 s, the furthest offset is
         // reached at 2 s. Repeat wraps the phase into [0, 1).
-        phase += (playerSpeed) * Time.deltaTime / cycleTime;
+        phase += playerSpeed * Time.deltaTime / cycleTime;
         phase = Mathf.Repeat(phase,1f);
-        float phase01;
-        phase01 = motionCurve.Evaluate(phase);
+        float phase01 = motionCurve.Evaluate(phase);
 
         transform.localPosition = Vector3.Lerp(startPos, startPos + offset, phase01);
     }
